@@ -850,8 +850,8 @@ namespace ralviren
                     // extrahiere Dateiname für die Ausgabe zusammen mit dem MD5-Hash
                     string FilenameNoPath_PatternMatched = @"([^\\]*)$";
                     Regex regexFilenameNoPath = new Regex(FilenameNoPath_PatternMatched);
-                    System.Text.RegularExpressions.MatchCollection FilenameAlone = regexFilenameNoPath.Matches(DestinationFileName);
-                    string FilenameNoPath = DestinationFileName;
+                    System.Text.RegularExpressions.MatchCollection FilenameAlone = regexFilenameNoPath.Matches(SourceFileName);
+                    string FilenameNoPath = SourceFileName;
                     if (FilenameAlone.Count > 0)
                     {
                         FilenameNoPath = FilenameAlone[0].Value.Trim();
@@ -975,8 +975,8 @@ namespace ralviren
                     // Same file-name extraction and output line as in EncodeTo_MD5: hash, a space,
                     // '*', then the name, the binary-mode layout of md5sum-style checksum lists.
                     Regex regexFilenameNoPath = new Regex(FilenameNoPath_PatternMatched);
-                    System.Text.RegularExpressions.MatchCollection FilenameAlone = regexFilenameNoPath.Matches(DestinationFileName);
-                    string FilenameNoPath = DestinationFileName;
+                    System.Text.RegularExpressions.MatchCollection FilenameAlone = regexFilenameNoPath.Matches(SourceFileName);
+                    string FilenameNoPath = SourceFileName;
                     if (FilenameAlone.Count > 0)
                     {
                         FilenameNoPath = FilenameAlone[0].Value.Trim();

@@ -145,6 +145,8 @@ namespace ralviren
             // With RememberFormData off, the stored inputs are blanked rather than left from an
             // earlier run.
             conserveFormData(Properties.Settings.Default.RememberFormData);
+            // Zieldatei vor dem Start prüfen / check the target before the run starts
+            if (canAccessOutputFile(textBox_Zieldatei.Text) == false) { return; }
             // ShowDialog blocks until the progress form closes. This form stays hidden until then.
             this.Hide();
             Form_EncodingProgress myForm = new Form_EncodingProgress(

@@ -1,0 +1,113 @@
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+using static ralviren.Tests.Ui;
+
+namespace ralviren.Tests
+{
+    public class MainWindowTests : UiTest
+    {
+        static TextBox Source(Form main) => Field<TextBox>(main, "textBox_Quelldatei");
+        static TextBox Target(Form main) => Field<TextBox>(main, "textBox_Zieldatei");
+        static ComboBox Method(Form main) => Field<ComboBox>(main, "comboBox_waehleKodierung");
+        static Button Encode(Form main) => Field<Button>(main, "button_Kodieren");
+
+        static Form Open(string source, string method)
+        {
+            var main = new Form_Hauptformular();
+            main.Show();
+            Source(main).Text = source;
+            Method(main).SelectedItem = method;
+            return main;
+        }
+
+        [Fact]
+        public void Fields_TurnPinkOrGreen_EncodeWaitsForAllThree_AndTheTargetIsProposed()
+        {
+            string source = Write("a.bin", Data(10));
+            Run(() =>
+            {
+                Form main = Open(source + ".missing", "Bin -> Base64");
+                Assert.Equal(Color.LightPink, Source(main).BackColor);
+                Assert.Equal(Color.LightGreen, Method(main).BackColor);
+                Assert.False(Encode(main).Enabled);
+
+                Source(main).Text = source;
+                Assert.Equal(Color.LightGreen, Source(main).BackColor);
+                Assert.Equal(source + ".base64", Target(main).Text);
+                Assert.Equal(Color.LightGreen, Target(main).BackColor);
+                Assert.True(Encode(main).Enabled);
+                foreach (string extension in new[] { "hex", "md5", "sha1" })
+                {
+                    Method(main).SelectedItem = Method(main).Items.Cast<string>().Single(m => m.EndsWith(extension, System.StringComparison.OrdinalIgnoreCase));
+                    Assert.Equal(source + "." + extension, Target(main).Text);
+                }
+
+                Target(main).Text = "";
+                Assert.Equal(Color.LightPink, Target(main).BackColor);
+                Assert.False(Encode(main).Enabled);
+                Method(main).Text = "Bin -> Nothing";
+                Assert.Equal(Color.LightPink, Method(main).BackColor);
+                main.Close();
+            });
+        }
+
+        [Fact]
+        public void UnwritableTarget_ShowsErrAccessOutputFile_AndStartsNoRun()
+        {
+            string source = Write("a.bin", Data(10)), target = Path.Combine(Dir, "missing", "a.hex");
+            Run(() =>
+            {
+                Form main = Open(source, "Bin -> Hex");
+                Target(main).Text = target;
+                string shown = Assert.Single(Answering(Encode(main).PerformClick, () => true, closeProgress: true));
+                Assert.StartsWith(Msg("ErrAccessOutputFile") + ": ", shown);
+                Assert.True(main.Visible);
+                Assert.False(File.Exists(target));
+                main.Close();
+            });
+        }
+
+        [Fact]
+        public void Run_BringsTheMainWindowBack_AndTheInputsComeBackAtTheNextStart()
+        {
+            Properties.Settings.Default.RememberFormData = true;
+            string source = Write("a.bin", Data(100));
+            Run(() =>
+            {
+                Form main = Open(source, "Bin -> Hex");
+                Assert.Equal(new[] { Box("Status", "SuccCodingDecoding") },
+                    Answering(Encode(main).PerformClick, () => true, closeProgress: true));
+                Assert.True(main.Visible);
+                Assert.True(File.Exists(source + ".hex"));
+                main.Close();
+
+                var next = new Form_Hauptformular();
+                Assert.Equal(source, Source(next).Text);
+                Assert.Equal(source + ".hex", Target(next).Text);
+                Assert.Equal("Bin -> Hex", Method(next).Text);
+                next.Close();
+            });
+        }
+
+        [Fact]
+        public void ProgramExit_EndsTheProgram()
+        {
+            Run(() =>
+            {
+                var main = new Form_Hauptformular();
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    timer.Stop();
+                    Field<ToolStripMenuItem>(main, "exitToolStripMenuItem").PerformClick();
+                };
+                timer.Start();
+                Application.Run(main);
+                Assert.True(main.IsDisposed);
+            });
+        }
+    }
+}

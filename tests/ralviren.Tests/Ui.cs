@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// Die Tests teilen Properties.Settings.Default und Application.OpenForms.
+// The tests share Properties.Settings.Default and Application.OpenForms.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ralviren.Tests
+{
+    /// <summary>
+    /// Runs forms on a UI thread of their own, as Program.Main does, and answers the message
+    /// boxes that they show, keeping "caption: text" of each.
+    /// </summary>
+    static class Ui
+    {
+        static readonly ResourceManager messages =
+            new ResourceManager("ralviren.Status_Messages", typeof(Form_EncodingProgress).Assembly);
+
+        public static string Msg(string key) => messages.GetString(key, CultureInfo.InvariantCulture);
+
+        public static string Box(string caption, string text) => Msg(caption) + ": " + Msg(text);
+
+        public static T Field<T>(object owner, string name) => (T)owner.GetType()
+            .GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+
+        // Mono's WindowsFormsSynchronizationContext posts to the thread that used it first, so
+        // all tests share one UI thread, as the program has one.
+        static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static Ui()
+        {
+            var thread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (Action action in work.GetConsumingEnumerable()) { action(); }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public static void Run(Action action)
+        {
+            ExceptionDispatchInfo error = null;
+            var finished = new ManualResetEventSlim();
+            work.Add(() =>
+            {
+                try { action(); }
+                catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
+                finished.Set();
+            });
+            Assert.True(finished.Wait(TimeSpan.FromMinutes(2)), "the UI thread hangs");
+            error?.Throw();
+        }
+
+        /// <summary>
+        /// Runs act, then pumps messages until done() holds. A timer answers every message box,
+        /// and with closeProgress closes the progress window once it offers Close, so this also
+        /// works while act waits in a modal dialog.
+        /// </summary>
+        public static List<string> Answering(Action act, Func<bool> done, bool closeProgress = false)
+        {
+            var shown = new List<string>();
+            var answered = new HashSet<Form>();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form[] forms;
+                // a worker thread may be adding its message box just now
+                try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
+                catch (InvalidOperationException) { return; }
+                foreach (Form form in forms.Where(f => !answered.Contains(f)))
+                {
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        answered.Add(form);
+                        shown.Add(form.Text + ": " + Field<string>(form, "msgbox_text"));
+                        form.BeginInvoke(new Action(form.Close));
+                    }
+                    else if (closeProgress && form is Form_EncodingProgress
+                        && Field<Button>(form, "button_CloseWindow").Visible)
+                    {
+                        answered.Add(form);
+                        Field<Button>(form, "button_CloseWindow").PerformClick();
+                    }
+                }
+            };
+            timer.Start();
+            act();
+            DateTime end = DateTime.Now.AddSeconds(90);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            timer.Stop();
+            return shown;
+        }
+
+        /// <summary>One run of the progress window to its end; returns the messages it showed.</summary>
+        public static List<string> Coding(string source, string target, string method)
+        {
+            List<string> shown = null;
+            Run(() =>
+            {
+                Form_EncodingProgress form = null;
+                shown = Answering(() => { form = new Form_EncodingProgress(source, target, method); form.Show(); },
+                    () => Field<Button>(form, "button_CloseWindow").Visible);
+                form.Close();
+            });
+            return shown;
+        }
+    }
+
+    /// <summary>Each test gets a folder of its own and the settings' defaults, without the update check.</summary>
+    public abstract class UiTest : IDisposable
+    {
+        protected readonly string Dir = Directory.CreateDirectory(
+            Path.Combine(Path.GetTempPath(), "ralviren-" + Guid.NewGuid().ToString("N"))).FullName;
+
+        protected UiTest()
+        {
+            Properties.Settings.Default.Security_CheckForUpdates = false;
+            Properties.Settings.Default.RememberFormData = false;
+            Properties.Settings.Default.verifyCodedFile = true;
+            Properties.Settings.Default.CoDecBase64MaxChars = 76;
+            Properties.Settings.Default.UI_Language = "default";
+        }
+
+        protected static byte[] Data(int length)
+        {
+            var data = new byte[length];
+            new Random(length).NextBytes(data);
+            return data;
+        }
+
+        protected string Write(string name, byte[] content)
+        {
+            string path = Path.Combine(Dir, name);
+            File.WriteAllBytes(path, content);
+            return path;
+        }
+
+        public void Dispose() => Directory.Delete(Dir, true);
+    }
+}
