@@ -106,7 +106,7 @@ namespace ralviren.Tests
                 Assert.Equal(Msg("Resume"), form.Text);
                 Assert.True(pause.Visible && !resume.Visible);
 
-                Assert.Equal(new[] { Box("Status", "ErrUserBreak") }, Answering(cancel.PerformClick, () => close.Visible));
+                Assert.Equal(new[] { Box("Status", "ErrUserBreak") }, Answering(cancel.PerformClick, () => close.Visible, workerBoxes: 1));
                 Assert.False(cancel.Visible || pause.Visible || resume.Visible);
                 close.PerformClick();
                 Assert.True(form.IsDisposed);

@@ -1,5 +1,4 @@
 using System.Configuration;
-using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -61,9 +60,10 @@ namespace ralviren.Tests
         [Fact]
         public void SettingsDialog_OkSavesTheValues_CancelLeavesThem()
         {
-            // a first start: mono would save the values still at their defaults as empty ones
-            File.Delete(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
-            Properties.Settings.Default.Reload();
+            // the update address still at its default, as at a first start: mono saved such values empty
+            SettingsPropertyValueCollection values = Properties.Settings.Default.PropertyValues;
+            values.Remove("Security_UpdateCheckURL");
+            values.Add(new SettingsPropertyValue(Properties.Settings.Default.Properties["Security_UpdateCheckURL"]));
             Run(() =>
             {
                 foreach (string button in new[] { "button_Cancel", "button_OK" })

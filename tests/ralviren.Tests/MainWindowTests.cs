@@ -74,12 +74,13 @@ namespace ralviren.Tests
         public void Run_BringsTheMainWindowBack_AndTheInputsComeBackAtTheNextStart()
         {
             Properties.Settings.Default.RememberFormData = true;
-            string source = Write("a.bin", Data(100));
+            // large enough that the window is painted before the run ends
+            string source = Write("a.bin", Data(300000));
             Run(() =>
             {
                 Form main = Open(source, "Bin -> Hex");
                 Assert.Equal(new[] { Box("Status", "SuccCodingDecoding") },
-                    Answering(Encode(main).PerformClick, () => true, closeProgress: true));
+                    Answering(Encode(main).PerformClick, () => true, workerBoxes: 1, closeProgress: true));
                 Assert.True(main.Visible);
                 Assert.True(File.Exists(source + ".hex"));
                 main.Close();

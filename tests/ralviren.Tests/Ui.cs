@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -66,38 +67,53 @@ namespace ralviren.Tests
         /// <summary>
         /// Runs act, then pumps messages until done() holds. A timer answers every message box,
         /// and with closeProgress closes the progress window once it offers Close, so this also
-        /// works while act waits in a modal dialog.
+        /// works while act waits in a modal dialog. libgdiplus is not thread-safe: while the
+        /// workerBoxes message boxes of the worker thread are due and open, the timer holds this
+        /// thread still, so that it paints nothing beside them.
         /// </summary>
-        public static List<string> Answering(Action act, Func<bool> done, bool closeProgress = false)
+        public static List<string> Answering(Action act, Func<bool> done, int workerBoxes = 0, bool closeProgress = false)
         {
             var shown = new List<string>();
             var answered = new HashSet<Form>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            DateTime end = DateTime.Now.AddSeconds(90);
+            Func<Form[]> forms = () =>
+            {
+                // a worker thread may be adding its message box just now
+                try { return Application.OpenForms.Cast<Form>().ToArray(); }
+                catch (InvalidOperationException) { return new Form[0]; }
+            };
+            Func<Form> nextBox = () => forms().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && !answered.Contains(f));
+            Action<Form> answer = box =>
+            {
+                answered.Add(box);
+                shown.Add(box.Text + ": " + Field<string>(box, "msgbox_text"));
+                box.BeginInvoke(new Action(box.Close));
+            };
+            var timer = new System.Windows.Forms.Timer { Interval = 20 };
             timer.Tick += (sender, e) =>
             {
-                Form[] forms;
-                // a worker thread may be adding its message box just now
-                try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
-                catch (InvalidOperationException) { return; }
-                foreach (Form form in forms.Where(f => !answered.Contains(f)))
+                timer.Stop();
+                while (shown.Count < workerBoxes && DateTime.Now < end)
                 {
-                    if (form.GetType().Name == "MessageBoxForm")
+                    Form box = nextBox();
+                    if (box != null)
                     {
-                        answered.Add(form);
-                        shown.Add(form.Text + ": " + Field<string>(form, "msgbox_text"));
-                        form.BeginInvoke(new Action(form.Close));
+                        answer(box);
+                        while (forms().Contains(box) && DateTime.Now < end) { Thread.Sleep(5); }
                     }
-                    else if (closeProgress && form is Form_EncodingProgress
-                        && Field<Button>(form, "button_CloseWindow").Visible)
-                    {
-                        answered.Add(form);
-                        Field<Button>(form, "button_CloseWindow").PerformClick();
-                    }
+                    Thread.Sleep(5);
                 }
+                Form own = nextBox();
+                if (own != null) { answer(own); }
+                Form progress = forms().OfType<Form_EncodingProgress>().FirstOrDefault();
+                if (closeProgress && progress != null && Field<Button>(progress, "button_CloseWindow").Visible)
+                {
+                    Field<Button>(progress, "button_CloseWindow").PerformClick();
+                }
+                timer.Start();
             };
             timer.Start();
             act();
-            DateTime end = DateTime.Now.AddSeconds(90);
             while (!done() && DateTime.Now < end)
             {
                 Application.DoEvents();
@@ -107,15 +123,18 @@ namespace ralviren.Tests
             return shown;
         }
 
-        /// <summary>One run of the progress window to its end; returns the messages it showed.</summary>
+        /// <summary>
+        /// One run of the progress window to its end; returns the messages it showed. The window
+        /// stays hidden, so that this thread paints nothing beside the worker's message box.
+        /// </summary>
         public static List<string> Coding(string source, string target, string method)
         {
             List<string> shown = null;
             Run(() =>
             {
                 Form_EncodingProgress form = null;
-                shown = Answering(() => { form = new Form_EncodingProgress(source, target, method); form.Show(); },
-                    () => Field<Button>(form, "button_CloseWindow").Visible);
+                shown = Answering(() => form = new Form_EncodingProgress(source, target, method),
+                    () => !Field<BackgroundWorker>(form, "backgroundWorker_encoding").IsBusy);
                 form.Close();
             });
             return shown;
