@@ -150,6 +150,7 @@ namespace ralviren
             this.Controls.Add(this.label_SourceFile);
             this.MaximizeBox = false;
             this.Name = "Form_EncodingProgress";
+            this.Shown += new System.EventHandler(this.Form_EncodingProgress_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -58,8 +58,7 @@ namespace ralviren
             this.DstFile = DstFile;
             this.EncAlgorithm = EncAlgorithm;
 
-            // Must run before the buttons are touched and the worker is started, because it
-            // creates them.
+            // Must run before the buttons are touched, because it creates them.
             InitializeComponent();
 
             // sichere die aktuelle Zeit
@@ -67,16 +66,21 @@ namespace ralviren
 
             button_BreakEncoding.Visible = true;
             button_ContinueEncoding.Visible = false;
-            // Reports from the worker are posted to the UI thread and handled only after the
-            // constructor returns. The settings below therefore still apply before the first
-            // report.
-            backgroundWorker_encoding.RunWorkerAsync();
 
             // Bildschirmvorbelegungen
             button_CloseWindow.Visible = false;
             button_CancelEncoding.Visible = true;
             button_BreakEncoding.Visible = true;
             this.progressBar1.Value = 0;
+        }
+
+        // Kodierung erst starten, wenn das Fenster angezeigt wird
+        // Start the coding only once the window is shown. The start is posted to the dialog's
+        // own loop: mono raises Shown before ShowDialog's loop begins, and that loop disables
+        // every form open then, a message box of the worker included.
+        private void Form_EncodingProgress_Shown(object sender, EventArgs e)
+        {
+            this.BeginInvoke(new MethodInvoker(backgroundWorker_encoding.RunWorkerAsync));
         }
 
         // Vorzeichenbehaftete Dateigröße in String wandeln
@@ -1066,10 +1070,10 @@ namespace ralviren
                 // Bin -> Hex?
                 case "bin -> hex":
                     brt = EncodeTo_HexDump(worker, e, FileSource, FileDeposit);
-                    // With verification, brt is overwritten by the second pass, so the checks
-                    // below see only that pass. EncStartTime is reset so the time estimate covers
-                    // that pass alone.
-                    if (verifyCodedFile) 
+                    // With verification, a successful coding is followed by the second pass,
+                    // whose result brt then holds. EncStartTime is reset so the time estimate
+                    // covers that pass alone.
+                    if (brt && verifyCodedFile) 
                     {
                         // 2020-03-14: Startzeit für Verifikation neu holen
                         EncStartTime = System.DateTime.Now;
@@ -1085,7 +1089,7 @@ namespace ralviren
                     // The re-encoded text is compared with the source text byte for byte. It can
                     // only match when the source has exactly this encoder's layout: uppercase
                     // pairs, a space after each, 50 per line and Windows line breaks.
-                    if (verifyCodedFile)
+                    if (brt && verifyCodedFile)
                     {
                         // 2020-03-14: Startzeit für Verifikation neu holen
                         EncStartTime = System.DateTime.Now;
@@ -1098,7 +1102,7 @@ namespace ralviren
                 // Bin -> Base64?
                 case "bin -> base64":
                     brt = EncodeTo_Base64(worker, e, FileSource, FileDeposit);
-                    if (verifyCodedFile) 
+                    if (brt && verifyCodedFile) 
                     {
                         // 2020-03-14: Startzeit für Verifikation neu holen
                         EncStartTime = System.DateTime.Now;
@@ -1113,7 +1117,7 @@ namespace ralviren
                     brt = DecodeFrom_Base64(worker, e, FileSource, FileDeposit);
                     // The re-encoded text is compared byte for byte, so the source must use lines
                     // of exactly CharsPerLine characters and the same line breaks as the encoder.
-                    if (verifyCodedFile)
+                    if (brt && verifyCodedFile)
                     {
                         // 2020-03-14: Startzeit für Verifikation neu holen
                         EncStartTime = System.DateTime.Now;

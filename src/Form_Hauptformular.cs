@@ -37,11 +37,11 @@ namespace ralviren
         }
         private void loadConservedFormData()
         {
-            // The source must be set before the target, because a source change clears the target
-            // box.
+            // The source and then the method must be set before the target, because a change of
+            // either clears the target box.
             textBox_Quelldatei.Text = Properties.Settings.Default.ConsSrcFile;
-            textBox_Zieldatei.Text = Properties.Settings.Default.ConsDstFile;
             comboBox_waehleKodierung.Text = Properties.Settings.Default.ConsEncMethod;
+            textBox_Zieldatei.Text = Properties.Settings.Default.ConsDstFile;
             // Focuses the encode button so a restored job can be started at once.
             button_Kodieren.Select();
         }

@@ -49,9 +49,8 @@ namespace ralviren.Tests
         }
 
         [Fact]
-        public void Decoders_RejectTextOfAnotherFormat()
+        public void Decoders_RejectTextOfAnotherFormat_WithoutAVerification()
         {
-            Properties.Settings.Default.verifyCodedFile = false;
             string text = Write("a.txt", Encoding.ASCII.GetBytes("zz !!!!\n"));
             foreach (string method in new[] { "Hex -> Bin", "Base64 -> Bin" })
             {
@@ -66,7 +65,7 @@ namespace ralviren.Tests
             string source = Write("a.bin", Data(10000));
             foreach (string tool in new[] { "md5", "sha1" })
             {
-                Assert.Empty(Coding(source, source + "." + tool, "Bin -> " + tool.ToUpper()));
+                Assert.Empty(Coding(source, source + "." + tool, "Bin -> " + tool.ToUpper(), workerBoxes: 0));
                 var check = Process.Start(new ProcessStartInfo(tool + "sum", "-c " + source + "." + tool)
                     { UseShellExecute = false, WorkingDirectory = Dir });
                 check.WaitForExit();

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 using static ralviren.Tests.Ui;
@@ -71,24 +72,30 @@ namespace ralviren.Tests
         }
 
         [Fact]
-        public void Run_BringsTheMainWindowBack_AndTheInputsComeBackAtTheNextStart()
+        public void ShortRuns_BringTheMainWindowBack_AndAllThreeInputsComeBackAtTheNextStart()
         {
             Properties.Settings.Default.RememberFormData = true;
-            // large enough that the window is painted before the run ends
-            string source = Write("a.bin", Data(300000));
+            byte[] data = Data(10);
+            string source = Write("a.base64", Encoding.ASCII.GetBytes(System.Convert.ToBase64String(data)));
+            string target = Path.Combine(Dir, "own.bin");
             Run(() =>
             {
-                Form main = Open(source, "Bin -> Hex");
-                Assert.Equal(new[] { Box("Status", "SuccCodingDecoding") },
-                    Answering(Encode(main).PerformClick, () => true, workerBoxes: 1, closeProgress: true));
-                Assert.True(main.Visible);
-                Assert.True(File.Exists(source + ".hex"));
+                Form main = Open(source, "Base64 -> Bin");
+                Target(main).Text = target;
+                for (int run = 0; run < 5; run++)
+                {
+                    Assert.Equal(new[] { Box("Status", "SuccCodingDecoding") },
+                        Answering(Encode(main).PerformClick, () => true, workerBoxes: 1, closeProgress: true));
+                    Assert.True(main.Visible);
+                }
+                Assert.Equal(data, File.ReadAllBytes(target));
                 main.Close();
 
                 var next = new Form_Hauptformular();
                 Assert.Equal(source, Source(next).Text);
-                Assert.Equal(source + ".hex", Target(next).Text);
-                Assert.Equal("Bin -> Hex", Method(next).Text);
+                Assert.Equal(target, Target(next).Text);
+                Assert.Equal("Base64 -> Bin", Method(next).Text);
+                Assert.True(Encode(next).Enabled);
                 next.Close();
             });
         }

@@ -31,6 +31,11 @@ namespace ralviren.Tests
 
         public static string Box(string caption, string text) => Msg(caption) + ": " + Msg(text);
 
+        static readonly MethodInfo isEnabled = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI")
+            .GetMethod("IsEnabled", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+
+        static bool windowEnabled(Form box) => (bool)isEnabled.Invoke(null, new object[] { box.Handle });
+
         public static T Field<T>(object owner, string name) => (T)owner.GetType()
             .GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
 
@@ -67,9 +72,9 @@ namespace ralviren.Tests
         /// <summary>
         /// Runs act, then pumps messages until done() holds. A timer answers every message box,
         /// and with closeProgress closes the progress window once it offers Close, so this also
-        /// works while act waits in a modal dialog. libgdiplus is not thread-safe: while the
-        /// workerBoxes message boxes of the worker thread are due and open, the timer holds this
-        /// thread still, so that it paints nothing beside them.
+        /// works while act waits in a modal dialog. libgdiplus is not thread-safe: from the
+        /// worker's start until its workerBoxes message boxes are answered, this thread holds still,
+        /// so that it paints nothing beside them.
         /// </summary>
         public static List<string> Answering(Action act, Func<bool> done, int workerBoxes = 0, bool closeProgress = false)
         {
@@ -86,13 +91,23 @@ namespace ralviren.Tests
             Action<Form> answer = box =>
             {
                 answered.Add(box);
-                shown.Add(box.Text + ": " + Field<string>(box, "msgbox_text"));
+                // mono's ShowDialog disables the window of a box that is open when its loop starts:
+                // the box then takes no click
+                shown.Add((windowEnabled(box) ? "" : "(takes no click) ") + box.Text + ": " + Field<string>(box, "msgbox_text"));
                 box.BeginInvoke(new Action(box.Close));
             };
-            var timer = new System.Windows.Forms.Timer { Interval = 20 };
-            timer.Tick += (sender, e) =>
+            Func<Form_EncodingProgress> progress = () => forms().OfType<Form_EncodingProgress>().FirstOrDefault();
+            // The progress window starts its worker from a message that it posts when shown; until
+            // then this one posts itself again, so that it runs right behind that start.
+            SendOrPostCallback holdStill = null;
+            holdStill = state =>
             {
-                timer.Stop();
+                if (shown.Count >= workerBoxes || DateTime.Now > end) { return; }
+                if (progress() == null || !Field<BackgroundWorker>(progress(), "backgroundWorker_encoding").IsBusy)
+                {
+                    SynchronizationContext.Current.Post(holdStill, null);
+                    return;
+                }
                 while (shown.Count < workerBoxes && DateTime.Now < end)
                 {
                     Form box = nextBox();
@@ -103,14 +118,17 @@ namespace ralviren.Tests
                     }
                     Thread.Sleep(5);
                 }
+            };
+            SynchronizationContext.Current.Post(holdStill, null);
+            var timer = new System.Windows.Forms.Timer { Interval = 20 };
+            timer.Tick += (sender, e) =>
+            {
                 Form own = nextBox();
-                if (own != null) { answer(own); }
-                Form progress = forms().OfType<Form_EncodingProgress>().FirstOrDefault();
-                if (closeProgress && progress != null && Field<Button>(progress, "button_CloseWindow").Visible)
+                if (own != null && shown.Count >= workerBoxes) { answer(own); }
+                if (closeProgress && progress() != null && Field<Button>(progress(), "button_CloseWindow").Visible)
                 {
-                    Field<Button>(progress, "button_CloseWindow").PerformClick();
+                    Field<Button>(progress(), "button_CloseWindow").PerformClick();
                 }
-                timer.Start();
             };
             timer.Start();
             act();
@@ -124,19 +142,14 @@ namespace ralviren.Tests
         }
 
         /// <summary>
-        /// One run of the progress window to its end; returns the messages it showed. The window
-        /// stays hidden, so that this thread paints nothing beside the worker's message box.
+        /// One run of the progress window, shown as button_Kodieren_Click shows it, to its end and
+        /// Close; returns the messages it showed, workerBoxes of them expected from the worker.
         /// </summary>
-        public static List<string> Coding(string source, string target, string method)
+        public static List<string> Coding(string source, string target, string method, int workerBoxes = 1)
         {
             List<string> shown = null;
-            Run(() =>
-            {
-                Form_EncodingProgress form = null;
-                shown = Answering(() => form = new Form_EncodingProgress(source, target, method),
-                    () => !Field<BackgroundWorker>(form, "backgroundWorker_encoding").IsBusy);
-                form.Close();
-            });
+            Run(() => shown = Answering(() => new Form_EncodingProgress(source, target, method).ShowDialog(),
+                () => true, workerBoxes, closeProgress: true));
             return shown;
         }
     }
