@@ -70,9 +70,9 @@ namespace ralviren.Tests
         }
 
         /// <summary>
-        /// Runs act, then pumps messages until done() holds. A timer answers every message box,
-        /// and with closeProgress closes the progress window once it offers Close, so this also
-        /// works while act waits in a modal dialog. libgdiplus is not thread-safe: from the
+        /// Runs act, then pumps messages until done() holds. A timer answers the message boxes
+        /// beyond the worker's, and with closeProgress closes the progress window once it offers
+        /// Close, so this also works while act waits in a modal dialog. libgdiplus is not thread-safe: from the
         /// worker's start until its workerBoxes message boxes are answered, this thread holds still,
         /// so that it paints nothing beside them.
         /// </summary>
@@ -103,7 +103,8 @@ namespace ralviren.Tests
             holdStill = state =>
             {
                 if (shown.Count >= workerBoxes || DateTime.Now > end) { return; }
-                if (progress() == null || !Field<BackgroundWorker>(progress(), "backgroundWorker_encoding").IsBusy)
+                Form_EncodingProgress window = progress();
+                if (window == null || !Field<BackgroundWorker>(window, "backgroundWorker_encoding").IsBusy)
                 {
                     SynchronizationContext.Current.Post(holdStill, null);
                     return;
@@ -125,9 +126,10 @@ namespace ralviren.Tests
             {
                 Form own = nextBox();
                 if (own != null && shown.Count >= workerBoxes) { answer(own); }
-                if (closeProgress && progress() != null && Field<Button>(progress(), "button_CloseWindow").Visible)
+                Form_EncodingProgress window = progress();
+                if (closeProgress && window != null && Field<Button>(window, "button_CloseWindow").Visible)
                 {
-                    Field<Button>(progress(), "button_CloseWindow").PerformClick();
+                    Field<Button>(window, "button_CloseWindow").PerformClick();
                 }
             };
             timer.Start();
