@@ -99,6 +99,7 @@ namespace ralviren
             // Hides label1 on the update form before it opens.
             myCheckForUpdateForm.label1.Visible = false;
             myCheckForUpdateForm.ShowDialog();
+            myCheckForUpdateForm.Dispose();
         }
     }
 }

@@ -250,9 +250,10 @@ namespace ralviren
             BinaryReader RawStreamIn = new BinaryReader(fsIn, System.Text.Encoding.UTF8);
 
             // Ausgabe-Filestream öffnen
+            FileStream fsOut = null;
             try
             {
-                FileStream fsOut = new FileStream(DestinationFileName, FileMode.Create);
+                fsOut = new FileStream(DestinationFileName, FileMode.Create);
                 // new StreamWriter(Stream) writes UTF-8 without a byte order mark. A verified
                 // Base64 source therefore has to be without one to compare equal.
                 StreamWriter RawStreamOut = new StreamWriter(fsOut);
@@ -333,6 +334,9 @@ namespace ralviren
 
             }
             catch (Exception ex){
+                // Dateien auch im Fehlerfall schließen / close the files on an error too
+                RawStreamIn.Close();
+                if (fsOut != null) { fsOut.Close(); }
 				var diag = System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
@@ -371,6 +375,7 @@ namespace ralviren
             a.DFN = DestinationFileName;
             a.EncMethod = "Base64 -> Bin";
 
+            FileStream fsIn = null, fsOut = null;
             try
             {
                 // Vorbelegung Eingabedateigröße und eirichten von Ein- und Ausgabestreams
@@ -380,10 +385,10 @@ namespace ralviren
                 // is only approximate.
                 long SizeByteFile = (long)(fileInfo.Length * 0.75);
 
-                FileStream fsIn = new FileStream(SourceFileName, FileMode.Open, FileAccess.Read);
+                fsIn = new FileStream(SourceFileName, FileMode.Open, FileAccess.Read);
                 TextReader RawStreamIn = new StreamReader(fsIn);
 
-                FileStream fsOut = new FileStream(DestinationFileName, FileMode.Create);
+                fsOut = new FileStream(DestinationFileName, FileMode.Create);
                 BinaryWriter RawStreamOut = new BinaryWriter(fsOut);
 
                 // Prozentausgabe
@@ -456,6 +461,7 @@ namespace ralviren
                                 var diag = System.Windows.Forms.MessageBox.Show(
                                     rm.GetString("Err_InputFormatError") + "\r\n\r\n" + ex.Message,
                                     rm.GetString("Error"));
+                                RawStreamIn.Close();
                                 RawStreamOut.Close();
                                 fsOut.Close();
                                 return false;
@@ -478,6 +484,9 @@ namespace ralviren
                 fsOut.Close();
             }
             catch (Exception ex){
+                // Dateien auch im Fehlerfall schließen / close the files on an error too
+                if (fsIn != null) { fsIn.Close(); }
+                if (fsOut != null) { fsOut.Close(); }
 				var diag = System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
@@ -521,10 +530,11 @@ namespace ralviren
             FileStream fsIn = new FileStream(SourceFileName, FileMode.Open, FileAccess.Read);
             BinaryReader RawStreamIn = new BinaryReader(fsIn);
             
+            FileStream fsOut = null;
             try
             {
                 // Ausgabe-Filestream öffnen
-                FileStream fsOut = new FileStream(DestinationFileName, FileMode.Create);
+                fsOut = new FileStream(DestinationFileName, FileMode.Create);
                 StreamWriter RawStreamOut = new StreamWriter(fsOut);
                 int lineLen = 0;
                 double percentage = 0.0;
@@ -595,6 +605,9 @@ namespace ralviren
                 fsOut.Close();
             }
             catch (Exception ex){
+                // Dateien auch im Fehlerfall schließen / close the files on an error too
+                RawStreamIn.Close();
+                if (fsOut != null) { fsOut.Close(); }
 				var diag = System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
@@ -629,6 +642,7 @@ namespace ralviren
             a.DFN = DestinationFileName;
             a.EncMethod = "Hex -> Bin";
 
+            FileStream fsIn = null, fsOut = null;
             try
             {
                 // Vorbelegung Eingabedateigröße und eirichten von Ein- und Ausgabestreams
@@ -639,10 +653,10 @@ namespace ralviren
                 // and the estimate is 100. A shorter last line makes it only approximate.
                 long SizeByteFile = (long)(fileInfo.Length / 3.04);
 
-                FileStream fsIn = new FileStream(SourceFileName, FileMode.Open, FileAccess.Read);
+                fsIn = new FileStream(SourceFileName, FileMode.Open, FileAccess.Read);
                 TextReader RawStreamIn = new StreamReader(fsIn);
 
-                FileStream fsOut = new FileStream(DestinationFileName, FileMode.Create);
+                fsOut = new FileStream(DestinationFileName, FileMode.Create);
                 BinaryWriter RawStreamOut = new BinaryWriter(fsOut);
 
                 // Prozentausgabe
@@ -715,6 +729,7 @@ namespace ralviren
                                     var diag = System.Windows.Forms.MessageBox.Show(
                                         rm.GetString("Err_InputFormatError") + "\r\n\r\n" + ex.Message,
                                         rm.GetString("Error"));
+                                    RawStreamIn.Close();
                                     RawStreamOut.Close();
                                     fsOut.Close();
                                     return false;
@@ -738,6 +753,9 @@ namespace ralviren
                 fsOut.Close();
             }
             catch (Exception ex){
+                // Dateien auch im Fehlerfall schließen / close the files on an error too
+                if (fsIn != null) { fsIn.Close(); }
+                if (fsOut != null) { fsOut.Close(); }
 				var diag = System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
@@ -838,6 +856,8 @@ namespace ralviren
                         }
                     }
                     while (previousLen != 0);
+                    // abgebrochen: kein fertiger Hash, keine Ausgabe / cancelled: no finished hash, no output
+                    if (e.Cancel) { return false; }
 
                     byte[] hashValue = hashAlgorithm.Hash;
                     System.Text.StringBuilder StrHash = new System.Text.StringBuilder();
@@ -964,6 +984,8 @@ namespace ralviren
                         }
                     }
                     while (previousLen != 0);
+                    // abgebrochen: kein fertiger Hash, keine Ausgabe / cancelled: no finished hash, no output
+                    if (e.Cancel) { return false; }
 
                     byte[] hashValue = hashAlgorithm.Hash;
                     System.Text.StringBuilder StrHash = new System.Text.StringBuilder();

@@ -47,9 +47,9 @@ namespace ralviren
         }
         private void button_locateSrcFile_Click(object sender, EventArgs e)
         {
-            openFileDialog_Quelldatei.ShowDialog();
-            // Takes the dialog's FileName even when the dialog was cancelled.
-            textBox_Quelldatei.Text = openFileDialog_Quelldatei.FileName;
+            // nur eine gewählte Datei übernehmen / take the file name only when one was chosen
+            if (openFileDialog_Quelldatei.ShowDialog() == DialogResult.OK)
+            { textBox_Quelldatei.Text = openFileDialog_Quelldatei.FileName; }
         }
         /// <summary>
         /// Proposes source + extension when the target is empty or still contains the source path;
@@ -113,8 +113,8 @@ namespace ralviren
         }
         private void button_waehleZieldatei_Click(object sender, EventArgs e)
         {
-            saveFileDialog_Zieldatei.ShowDialog();
-            textBox_Zieldatei.Text = saveFileDialog_Zieldatei.FileName;
+            if (saveFileDialog_Zieldatei.ShowDialog() == DialogResult.OK)
+            { textBox_Zieldatei.Text = saveFileDialog_Zieldatei.FileName; }
         }
         private void comboBox_waehleKodierung_TextChanged(object sender, EventArgs e)
         {
@@ -146,6 +146,9 @@ namespace ralviren
             // earlier run.
             conserveFormData(Properties.Settings.Default.RememberFormData);
             // Zieldatei vor dem Start prüfen / check the target before the run starts
+            // Ziel gleich Quelle: die Prüfung löschte die Quelle / a target equal to the source: the check would delete the source
+            if (textBox_Zieldatei.Text == textBox_Quelldatei.Text)
+            { MessageBox.Show(textBox_Zieldatei.Text, rm.GetString("ErrAccessOutputFile")); return; }
             if (canAccessOutputFile(textBox_Zieldatei.Text) == false) { return; }
             // ShowDialog blocks until the progress form closes. This form stays hidden until then.
             this.Hide();

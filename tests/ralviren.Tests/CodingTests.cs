@@ -49,7 +49,7 @@ namespace ralviren.Tests
         }
 
         [Fact]
-        public void Decoders_RejectTextOfAnotherFormat_WithoutAVerification()
+        public void FailedCoding_ShowsItsErrorAlone_WithoutAVerification()
         {
             string text = Write("a.txt", Encoding.ASCII.GetBytes("zz !!!!\n"));
             foreach (string method in new[] { "Hex -> Bin", "Base64 -> Bin" })
@@ -57,6 +57,8 @@ namespace ralviren.Tests
                 string shown = Assert.Single(Coding(text, text + ".bin", method));
                 Assert.StartsWith(Box("Error", "Err_InputFormatError"), shown);
             }
+            // a target that cannot be created
+            Assert.Contains("missing", Assert.Single(Coding(text, Path.Combine(Dir, "missing", "a.hex"), "Bin -> Hex")));
         }
 
         [Fact]

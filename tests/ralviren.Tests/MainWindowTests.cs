@@ -56,19 +56,23 @@ namespace ralviren.Tests
         }
 
         [Fact]
-        public void UnwritableTarget_ShowsErrAccessOutputFile_AndStartsNoRun()
+        public void UnwritableTarget_OrTheSourceAsTarget_ShowsErrAccessOutputFile_AndStartsNoRun()
         {
-            string source = Write("a.bin", Data(10)), target = Path.Combine(Dir, "missing", "a.hex");
-            Run(() =>
+            string source = Write("a.bin", Data(10)), missing = Path.Combine(Dir, "missing", "a.hex");
+            foreach (string target in new[] { missing, source })
             {
-                Form main = Open(source, "Bin -> Hex");
-                Target(main).Text = target;
-                string shown = Assert.Single(Answering(Encode(main).PerformClick, () => true, closeProgress: true));
-                Assert.StartsWith(Msg("ErrAccessOutputFile") + ": ", shown);
-                Assert.True(main.Visible);
-                Assert.False(File.Exists(target));
-                main.Close();
-            });
+                Run(() =>
+                {
+                    Form main = Open(source, "Bin -> Hex");
+                    Target(main).Text = target;
+                    string shown = Assert.Single(Answering(Encode(main).PerformClick, () => true, closeProgress: true));
+                    Assert.StartsWith(Msg("ErrAccessOutputFile") + ": ", shown);
+                    Assert.True(main.Visible);
+                    main.Close();
+                });
+            }
+            Assert.False(File.Exists(missing));
+            Assert.Equal(Data(10), File.ReadAllBytes(source));
         }
 
         [Fact]
