@@ -146,7 +146,8 @@ namespace ralviren
             // earlier run.
             conserveFormData(Properties.Settings.Default.RememberFormData);
             // Zieldatei vor dem Start prüfen / check the target before the run starts
-            // Ziel gleich Quelle: die Prüfung löschte die Quelle / a target equal to the source: the check would delete the source
+            // Ziel gleich Quelle: die Prüfung löschte die Quelle
+            // a target equal to the source: the check would delete the source
             if (textBox_Zieldatei.Text == textBox_Quelldatei.Text)
             { MessageBox.Show(textBox_Zieldatei.Text, rm.GetString("ErrAccessOutputFile")); return; }
             if (canAccessOutputFile(textBox_Zieldatei.Text) == false) { return; }

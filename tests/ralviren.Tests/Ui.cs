@@ -72,9 +72,9 @@ namespace ralviren.Tests
         /// <summary>
         /// Runs act, then pumps messages until done() holds. A timer answers the message boxes
         /// beyond the worker's, and with closeProgress closes the progress window once it offers
-        /// Close, so this also works while act waits in a modal dialog. libgdiplus is not thread-safe: from the
-        /// worker's start until its workerBoxes message boxes are answered, this thread holds still,
-        /// so that it paints nothing beside them.
+        /// Close, so this also works while act waits in a modal dialog. libgdiplus is not
+        /// thread-safe: from the worker's start until its workerBoxes message boxes are answered,
+        /// this thread holds still, so that it paints nothing beside them.
         /// </summary>
         public static List<string> Answering(Action act, Func<bool> done, int workerBoxes = 0, bool closeProgress = false)
         {
