@@ -45,9 +45,7 @@ namespace ralviren
         private static string getCultureString(string LangString)
         {
             // Substring throws for a string shorter than two characters; the caller catches that.
-            string CultureString = "";
-            CultureString = LangString.Substring(0, 2);
-            return CultureString;
+            return LangString.Substring(0, 2);
         }
 
         // Konstruktor
@@ -305,7 +303,7 @@ namespace ralviren
                         //
                         if (i % statusCnt == 0)
                         {
-                            a.Status = KBConvertToBestFit(Convert.ToInt64(i)) + " / " + KBConvertToBestFit(SizeByteFile);
+                            a.Status = KBConvertToBestFit(i) + " / " + KBConvertToBestFit(SizeByteFile);
                             percentage = ((double)i / (double)SizeByteFile) * 100.0;
                             // The +1 keeps every reported value at least 1, so the time estimate
                             // in ProgressChanged, which divides by the percent, never divides by
@@ -337,7 +335,7 @@ namespace ralviren
                 // Dateien auch im Fehlerfall schließen / close the files on an error too
                 RawStreamIn.Close();
                 if (fsOut != null) { fsOut.Close(); }
-				var diag = System.Windows.Forms.MessageBox.Show(ex.Message);
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
 
@@ -458,7 +456,7 @@ namespace ralviren
                             }
                             catch (FormatException ex)
                             {
-                                var diag = System.Windows.Forms.MessageBox.Show(
+                                System.Windows.Forms.MessageBox.Show(
                                     rm.GetString("Err_InputFormatError") + "\r\n\r\n" + ex.Message,
                                     rm.GetString("Error"));
                                 RawStreamIn.Close();
@@ -487,7 +485,7 @@ namespace ralviren
                 // Dateien auch im Fehlerfall schließen / close the files on an error too
                 if (fsIn != null) { fsIn.Close(); }
                 if (fsOut != null) { fsOut.Close(); }
-				var diag = System.Windows.Forms.MessageBox.Show(ex.Message);
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
             return true;
@@ -608,7 +606,7 @@ namespace ralviren
                 // Dateien auch im Fehlerfall schließen / close the files on an error too
                 RawStreamIn.Close();
                 if (fsOut != null) { fsOut.Close(); }
-				var diag = System.Windows.Forms.MessageBox.Show(ex.Message);
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
 
@@ -726,7 +724,7 @@ namespace ralviren
                                 }
                                 catch (FormatException ex)
                                 {
-                                    var diag = System.Windows.Forms.MessageBox.Show(
+                                    System.Windows.Forms.MessageBox.Show(
                                         rm.GetString("Err_InputFormatError") + "\r\n\r\n" + ex.Message,
                                         rm.GetString("Error"));
                                     RawStreamIn.Close();
@@ -756,7 +754,7 @@ namespace ralviren
                 // Dateien auch im Fehlerfall schließen / close the files on an error too
                 if (fsIn != null) { fsIn.Close(); }
                 if (fsOut != null) { fsOut.Close(); }
-				var diag = System.Windows.Forms.MessageBox.Show(ex.Message);
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
             return true;
@@ -891,7 +889,7 @@ namespace ralviren
                 e.Result = a;
             }
             catch (Exception ex){
-				var diag = System.Windows.Forms.MessageBox.Show(ex.Message);
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
             return true;
@@ -1019,7 +1017,7 @@ namespace ralviren
             }
             catch (Exception ex)
             {
-				var diag = System.Windows.Forms.MessageBox.Show(ex.Message);
+                System.Windows.Forms.MessageBox.Show(ex.Message);
                 return false;
             }
             return true;
@@ -1163,7 +1161,7 @@ namespace ralviren
             {
                 // A cancelled run shows only this message and skips the comparison and the
                 // temp-file deletion.
-                var diag = System.Windows.Forms.MessageBox.Show(
+                System.Windows.Forms.MessageBox.Show(
                     rm.GetString("ErrUserBreak"),
                     rm.GetString("Status"));
                 return;
@@ -1183,14 +1181,14 @@ namespace ralviren
                     File.Delete(FileDepositCheck);
                     if (brtTest)
                     {
-                        var diag = System.Windows.Forms.MessageBox.Show(
+                        System.Windows.Forms.MessageBox.Show(
                             rm.GetString("SuccCodingDecoding"),
                             rm.GetString("Status"));
                         return;
                     }
-                    else if (!brtTest)
+                    else
                     {
-                        var diag = System.Windows.Forms.MessageBox.Show(
+                        System.Windows.Forms.MessageBox.Show(
                             rm.GetString("SuccCodingOkDecodingFailed"),
                             rm.GetString("Warning"));
                         return;
@@ -1200,7 +1198,7 @@ namespace ralviren
                 // sonst: Kodierung erfolgreich, aber nicht geprüft
                 if (brt)
                 {
-                    var diag = System.Windows.Forms.MessageBox.Show(
+                    System.Windows.Forms.MessageBox.Show(
                         rm.GetString("SuccCodingOkDecodingNotTested"),
                         rm.GetString("Status"));
                 }
@@ -1256,11 +1254,11 @@ namespace ralviren
                 // The verification bar becomes visible with the first report from a verification
                 // pass, replacing its Designer value of 50.
                 this.progressBar_verification.Value = percent;
-                this.Text = "" + rm.GetString("verifying") + "... " + percent + " %";
+                this.Text = rm.GetString("verifying") + "... " + percent + " %";
             }
             else
             {
-                this.Text = "" + rm.GetString("processing") + "... " + percent + " %";
+                this.Text = rm.GetString("processing") + "... " + percent + " %";
                 this.progressBar1.Value = percent;
             }
 
@@ -1268,8 +1266,7 @@ namespace ralviren
             //
 
             // akutelle Zeit
-            TimeSpan diff1 = new TimeSpan();
-            diff1 = DateTime.Now - EncStartTime;
+            TimeSpan diff1 = DateTime.Now - EncStartTime;
             // Only whole seconds are kept. The total is elapsed / percent × 100: 30 s at 25 %
             // gives 120 s, shown as 00:02:00, which is the expected total, not the time left.
             long EncStart_in_sec = diff1.Days * 24 * 60 * 60 + diff1.Hours * 60 * 60 + diff1.Minutes * 60 + diff1.Seconds;

@@ -58,8 +58,7 @@ namespace ralviren
         /// </summary>
         private string replaceFileExt(string fQName, string fZName, string fExt)
         {
-            string ret = "";
-            if (fZName.Contains(fQName) || fZName.Length == 0) { return ret = fQName + fExt; }
+            if (fZName.Contains(fQName) || fZName.Length == 0) { return fQName + fExt; }
             return fZName;
         }
         private void proposeFileExtension()
