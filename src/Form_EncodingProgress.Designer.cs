@@ -74,7 +74,7 @@ namespace ralviren
             resources.ApplyResources(this.button_CancelEncoding, "button_CancelEncoding");
             this.button_CancelEncoding.Name = "button_CancelEncoding";
             this.button_CancelEncoding.UseVisualStyleBackColor = true;
-            this.button_CancelEncoding.Click += new System.EventHandler(this.button_Break_Click);
+            this.button_CancelEncoding.Click += new System.EventHandler(this.button_CancelEncoding_Click);
             // 
             // progressBar1
             // 

@@ -1287,7 +1287,7 @@ namespace ralviren
         }
         
         // Button "Kodierung abbrechen"
-        private void button_Break_Click(object sender, EventArgs e)
+        private void button_CancelEncoding_Click(object sender, EventArgs e)
         {
             // BackgroundWorker abbrechen
             backgroundWorker_encoding.CancelAsync();
@@ -1306,7 +1306,7 @@ namespace ralviren
         {
             // The worker polls isPaused and sleeps in 1.5 s steps. The decode loops never check
             // CancellationPending while paused, so cancelling also has to clear isPaused, as
-            // button_Break_Click does, for them to stop.
+            // button_CancelEncoding_Click does, for them to stop.
             isPaused = true;
             this.Text = rm.GetString("Pause");
             button_BreakEncoding.Visible = false;

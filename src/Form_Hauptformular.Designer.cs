@@ -101,7 +101,7 @@ namespace ralviren
             resources.GetString("comboBox_waehleKodierung.Items4"),
             resources.GetString("comboBox_waehleKodierung.Items5")});
             this.comboBox_waehleKodierung.Name = "comboBox_waehleKodierung";
-            this.comboBox_waehleKodierung.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.comboBox_waehleKodierung.SelectedIndexChanged += new System.EventHandler(this.comboBox_waehleKodierung_SelectedIndexChanged);
             this.comboBox_waehleKodierung.TextChanged += new System.EventHandler(this.comboBox_waehleKodierung_TextChanged);
             // 
             // button_Kodieren

@@ -84,7 +84,7 @@ namespace ralviren
                 }
             }
         }
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBox_waehleKodierung_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (isValidEncryptionMethodName(comboBox_waehleKodierung.Text) == false)
             { comboBox_waehleKodierung.BackColor = Color.LightPink; } 
