@@ -233,11 +233,11 @@ namespace ralviren
             byte[] byteIn = new byte[3];
 
             // Struktur mit Status-Informationen
-            BWStatusContainer a = new BWStatusContainer();
-            a.ModeVerify = verify;
-            a.SFN = SourceFileName;
-            a.DFN = DestinationFileName;
-            a.EncMethod = "Bin -> Base64";
+            BWStatusContainer statusReport = new BWStatusContainer();
+            statusReport.ModeVerify = verify;
+            statusReport.SFN = SourceFileName;
+            statusReport.DFN = DestinationFileName;
+            statusReport.EncMethod = "Bin -> Base64";
 
             // Dateigröße
             FileInfo fileInfo = new FileInfo(SourceFileName);
@@ -303,14 +303,14 @@ namespace ralviren
                         //
                         if (i % statusCnt == 0)
                         {
-                            a.Status = KBConvertToBestFit(i) + " / " + KBConvertToBestFit(SizeByteFile);
+                            statusReport.Status = KBConvertToBestFit(i) + " / " + KBConvertToBestFit(SizeByteFile);
                             percentage = ((double)i / (double)SizeByteFile) * 100.0;
                             // The +1 keeps every reported value at least 1, so the time estimate
                             // in ProgressChanged, which divides by the percent, never divides by
                             // zero. The last report can reach 101, which is clamped. The other
                             // codec methods use the same +1.
                             worker.ReportProgress(
-                                (int)percentage + 1, a);
+                                (int)percentage + 1, statusReport);
                         }
                     }
                     else
@@ -322,7 +322,7 @@ namespace ralviren
                     }
                 }
                 // Das benötigte Strukturresultat an Main melden (Vergleich der Eingabedateien und eventuelle Endeausgabe)
-                e.Result = a;
+                e.Result = statusReport;
 
                 // Alle Filehandles schließen
                 RawStreamIn.Close();
@@ -367,11 +367,11 @@ namespace ralviren
             }
 
             // Struktur mit Status-Informationen
-            BWStatusContainer a = new BWStatusContainer();
-            a.ModeVerify = verify;
-            a.SFN = SourceFileName;
-            a.DFN = DestinationFileName;
-            a.EncMethod = "Base64 -> Bin";
+            BWStatusContainer statusReport = new BWStatusContainer();
+            statusReport.ModeVerify = verify;
+            statusReport.SFN = SourceFileName;
+            statusReport.DFN = DestinationFileName;
+            statusReport.EncMethod = "Base64 -> Bin";
 
             FileStream fsIn = null, fsOut = null;
             try
@@ -443,10 +443,10 @@ namespace ralviren
                                 //
                                 if (i % statusCnt == 0)
                                 {
-                                                                        a.Status = KBConvertToBestFit(i) + " / " + KBConvertToBestFit(SizeByteFile);
+                                    statusReport.Status = KBConvertToBestFit(i) + " / " + KBConvertToBestFit(SizeByteFile);
                                     percentage = ((double)i / (double)SizeByteFile) * 100.0;
                                     worker.ReportProgress(
-                                        (int)percentage + 1, a);
+                                        (int)percentage + 1, statusReport);
                                 }
                                 // i advances by the four characters of each group, while
                                 // SizeByteFile estimates output bytes. With 4000 characters the
@@ -473,7 +473,7 @@ namespace ralviren
                     }
                 }
                 // Das benötigte Strukturresultat an Main melden (Vergleich der Eingabedateien und eventuelle Endeausgabe)
-                e.Result = a;
+                e.Result = statusReport;
 
                 // Alle Filehandles schließen
                 RawStreamIn.Close();
@@ -514,11 +514,11 @@ namespace ralviren
             byte byteIn;
 
             // Struktur mit Status-Informationen
-            BWStatusContainer a = new BWStatusContainer();
-            a.ModeVerify = verify;
-            a.SFN = SourceFileName;
-            a.DFN = DestinationFileName;
-            a.EncMethod = "Bin -> Hex";
+            BWStatusContainer statusReport = new BWStatusContainer();
+            statusReport.ModeVerify = verify;
+            statusReport.SFN = SourceFileName;
+            statusReport.DFN = DestinationFileName;
+            statusReport.EncMethod = "Bin -> Hex";
 
             // Dateigröße
             FileInfo fileInfo = new FileInfo(SourceFileName);
@@ -577,11 +577,11 @@ namespace ralviren
                         //
                         if (i % statusCnt == 0)
                         {
-                            a.Status = KBConvertToBestFit(i) + " / " + KBConvertToBestFit(SizeByteFile);
+                            statusReport.Status = KBConvertToBestFit(i) + " / " + KBConvertToBestFit(SizeByteFile);
                             percentage = ((double)i / (double)SizeByteFile) * 100.0;
 
                             worker.ReportProgress(
-                                (int)percentage + 1, a);
+                                (int)percentage + 1, statusReport);
                         }
                     }
                     else
@@ -594,7 +594,7 @@ namespace ralviren
                     }
                 }
                 // Das benötigte Strukturresultat an Main melden (Vergleich der Eingabedateien und eventuelle Endeausgabe)
-                e.Result = a;
+                e.Result = statusReport;
 
                 // Alle Filehandles schließen
                 RawStreamIn.Close();
@@ -634,11 +634,11 @@ namespace ralviren
             }
 
             // Struktur mit Status-Informationen
-            BWStatusContainer a = new BWStatusContainer();
-            a.ModeVerify = verify;
-            a.SFN = SourceFileName;
-            a.DFN = DestinationFileName;
-            a.EncMethod = "Hex -> Bin";
+            BWStatusContainer statusReport = new BWStatusContainer();
+            statusReport.ModeVerify = verify;
+            statusReport.SFN = SourceFileName;
+            statusReport.DFN = DestinationFileName;
+            statusReport.EncMethod = "Hex -> Bin";
 
             FileStream fsIn = null, fsOut = null;
             try
@@ -715,10 +715,10 @@ namespace ralviren
                                     // Statusinformationen ausgeben und Thread berichtigen
                                     if (i % statusCnt == 0)
                                     {
-                                        a.Status = KBConvertToBestFit(i) + " / " + KBConvertToBestFit(SizeByteFile);
+                                        statusReport.Status = KBConvertToBestFit(i) + " / " + KBConvertToBestFit(SizeByteFile);
                                         percentage = ((double)i / (double)SizeByteFile) * 100.0;
                                         worker.ReportProgress(
-                                            (int)percentage + 1, a);
+                                            (int)percentage + 1, statusReport);
                                     }
                                     i++;
                                 }
@@ -742,7 +742,7 @@ namespace ralviren
                     }
                 }
                 // Das benötigte Strukturresultat an Main melden (Vergleich der Eingabedateien und eventuelle Endeausgabe)
-                e.Result = a;
+                e.Result = statusReport;
 
                 // Alle Filehandles schließen
                 RawStreamIn.Close();
@@ -781,11 +781,11 @@ namespace ralviren
             }
             // Struktur mit Status-Informationen
             
-            BWStatusContainer a = new BWStatusContainer();
-            a.ModeVerify = verify;
-            a.SFN = SourceFileName;
-            a.DFN = DestinationFileName;
-            a.EncMethod = "Bin -> MD5";
+            BWStatusContainer statusReport = new BWStatusContainer();
+            statusReport.ModeVerify = verify;
+            statusReport.SFN = SourceFileName;
+            statusReport.DFN = DestinationFileName;
+            statusReport.EncMethod = "Bin -> MD5";
 
             try
             {
@@ -842,11 +842,11 @@ namespace ralviren
                             }
 
                             // Statusinformationen ausgeben und Thread berichtigen
-                            a.Status = KBConvertToBestFit(TotalSizeRead) + " / " + KBConvertToBestFit(fileSize);
+                            statusReport.Status = KBConvertToBestFit(TotalSizeRead) + " / " + KBConvertToBestFit(fileSize);
                             // TotalSizeRead already includes the block read ahead, so it reaches
                             // fileSize, and the value 100, one pass before hashing ends.
                             worker.ReportProgress(
-                                (int)(((double)TotalSizeRead * 100.0) / (double)fileSize), a);
+                                (int)(((double)TotalSizeRead * 100.0) / (double)fileSize), statusReport);
                         }
                         else
                         {
@@ -886,7 +886,7 @@ namespace ralviren
                 }
 
                 // Das benötigte Strukturresultat an Main melden (Vergleich der Eingabedateien und eventuelle Endeausgabe)
-                e.Result = a;
+                e.Result = statusReport;
             }
             catch (Exception ex){
                 System.Windows.Forms.MessageBox.Show(ex.Message);
@@ -916,11 +916,11 @@ namespace ralviren
             }
             // Struktur mit Status-Informationen
 
-            BWStatusContainer a = new BWStatusContainer();
-            a.ModeVerify = verify;
-            a.SFN = SourceFileName;
-            a.DFN = DestinationFileName;
-            a.EncMethod = "Bin -> SHA1";
+            BWStatusContainer statusReport = new BWStatusContainer();
+            statusReport.ModeVerify = verify;
+            statusReport.SFN = SourceFileName;
+            statusReport.DFN = DestinationFileName;
+            statusReport.EncMethod = "Bin -> SHA1";
 
             try
             {
@@ -972,9 +972,9 @@ namespace ralviren
                             }
 
                             // Statusinformationen ausgeben und Thread berichtigen
-                            a.Status = KBConvertToBestFit(TotalSizeRead) + " / " + KBConvertToBestFit(fileSize);
+                            statusReport.Status = KBConvertToBestFit(TotalSizeRead) + " / " + KBConvertToBestFit(fileSize);
                             worker.ReportProgress(
-                                (int)(((double)TotalSizeRead * 100.0) / (double)fileSize), a);
+                                (int)(((double)TotalSizeRead * 100.0) / (double)fileSize), statusReport);
                         }
                         else
                         {
@@ -1013,7 +1013,7 @@ namespace ralviren
                 }
 
                 // Das benötigte Strukturresultat an Main melden (Vergleich der Eingabedateien und eventuelle Endeausgabe)
-                e.Result = a;
+                e.Result = statusReport;
             }
             catch (Exception ex)
             {
@@ -1240,14 +1240,14 @@ namespace ralviren
             }
 
             // Every ReportProgress call in this form passes a BWStatusContainer as user state.
-            BWStatusContainer a = (BWStatusContainer)e.UserState;
+            BWStatusContainer statusReport = (BWStatusContainer)e.UserState;
 
-            label_SourceFileName.Text = a.SFN;
-            label_DestinationFileName.Text = a.DFN;
-            label_EncodingMethodName.Text = a.EncMethod;
+            label_SourceFileName.Text = statusReport.SFN;
+            label_DestinationFileName.Text = statusReport.DFN;
+            label_EncodingMethodName.Text = statusReport.EncMethod;
 
             // Verifikation im Hintergrund
-            if (a.ModeVerify)
+            if (statusReport.ModeVerify)
             {
                 // Anzeige der Prüfung-Fortschrittsbar nach Abschluss der Kodierung
                 this.progressBar_verification.Visible = true;
@@ -1280,7 +1280,7 @@ namespace ralviren
             CCTime((long)CompleteEnc_in_sec, out CompleteEnc_in_days, out CompleteEnc_in_hours, out CompleteEnc_in_minutes, out CompleteEnc_in_seconds);
             System.TimeSpan diff2 = new TimeSpan(CompleteEnc_in_days, CompleteEnc_in_hours, CompleteEnc_in_minutes, CompleteEnc_in_seconds);
 
-            label_ProcessedBytes.Text = a.Status;
+            label_ProcessedBytes.Text = statusReport.Status;
 
             // The total folds days into hours, so 1 day 2 h shows as 26.
             label_TimeExpired.Text = string.Format("{0:D2}:{1:D2}:{2:D2} / {3:D2}:{4:D2}:{5:D2} ", diff1.Hours, diff1.Minutes, diff1.Seconds, diff2.Days * 24 + diff2.Hours, diff2.Minutes, diff2.Seconds);
